@@ -49,7 +49,7 @@ public class GameTests
 	public void RoadLaysTenTilesAndRecyclesTheOldestInTurn()
 	{
 		GameObject bike = Place("Player", 397, 0);
-		MyRoadManager road = Place("Road", 397, 0).AddComponent<MyRoadManager>();
+		MyRoadManager road = new GameObject("Road").AddComponent<MyRoadManager>();
 		road.transform.position = new Vector3(397, 40, 0);
 		road.roadTiles = Enumerable.Range(0, 10).Select(i => new GameObject("Tile").transform).ToArray();
 		road.roadTileSize = 100;

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: its objects and components, with no renderer, physics or sound.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
