@@ -26,15 +26,16 @@ class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			string command = line.Trim();
+			string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			float horizontal = 0, vertical = 0;
 			int frames = 1;
-			if (line.Trim() == "menu")
+			if (command == "menu")
 			{
 				Menu();
 				continue;
 			}
-			if (line.Trim() != "esc" && !(words.Length == 3 && float.TryParse(words[0], out horizontal) && float.TryParse(words[1], out vertical) && int.TryParse(words[2], out frames)))
+			if (command != "esc" && !(words.Length == 3 && float.TryParse(words[0], out horizontal) && float.TryParse(words[1], out vertical) && int.TryParse(words[2], out frames)))
 			{
 				Console.Error.WriteLine($"skipped, not 'H V N', 'esc' or 'menu': {line}");
 				continue;
@@ -44,7 +45,7 @@ class Program
 			{
 				Ride();
 			}
-			if (line.Trim() == "esc")
+			if (command == "esc")
 			{
 				Input.keysDown.Add("escape");
 			}
