@@ -37,18 +37,18 @@ public class ShowMenuScore : MonoBehaviour
 		// Shifts the start left by len - len/2 cells so the number sits about centred. Example:
 		// "1234" gives 4/2 - 4 = -2, so digits begin two cells left of centre; "123" gives 1 - 3 =
 		// -2 as well, so odd lengths sit half a cell left.
-		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length), (float)Screen.height - (float)Screen.height / 6f, (float)numWidth, (float)numHeight), numberList[NumberVal(0)], ScaleMode.ScaleToFit, true, 1f);
+		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length), Screen.height - Screen.height / 6f, numWidth, numHeight), numberList[NumberVal(0)], ScaleMode.ScaleToFit, true, 1f);
 		// Every later cell steps one numWidth right; cells past the last digit draw image 10, so
 		// the row spans ten cells whatever the length.
-		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 1), (float)Screen.height - (float)Screen.height / 6f, (float)numWidth, (float)numHeight), numberList[NumberVal(1)], ScaleMode.ScaleToFit, true, 1f);
-		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 2), (float)Screen.height - (float)Screen.height / 6f, (float)numWidth, (float)numHeight), numberList[NumberVal(2)], ScaleMode.ScaleToFit, true, 1f);
-		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 3), (float)Screen.height - (float)Screen.height / 6f, (float)numWidth, (float)numHeight), numberList[NumberVal(3)], ScaleMode.ScaleToFit, true, 1f);
-		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 4), (float)Screen.height - (float)Screen.height / 6f, (float)numWidth, (float)numHeight), numberList[NumberVal(4)], ScaleMode.ScaleToFit, true, 1f);
-		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 5), (float)Screen.height - (float)Screen.height / 6f, (float)numWidth, (float)numHeight), numberList[NumberVal(5)], ScaleMode.ScaleToFit, true, 1f);
-		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 6), (float)Screen.height - (float)Screen.height / 6f, (float)numWidth, (float)numHeight), numberList[NumberVal(6)], ScaleMode.ScaleToFit, true, 1f);
-		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 7), (float)Screen.height - (float)Screen.height / 6f, (float)numWidth, (float)numHeight), numberList[NumberVal(7)], ScaleMode.ScaleToFit, true, 1f);
-		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 8), (float)Screen.height - (float)Screen.height / 6f, (float)numWidth, (float)numHeight), numberList[NumberVal(8)], ScaleMode.ScaleToFit, true, 1f);
-		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 9), (float)Screen.height - (float)Screen.height / 6f, (float)numWidth, (float)numHeight), numberList[NumberVal(9)], ScaleMode.ScaleToFit, true, 1f);
+		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 1), Screen.height - Screen.height / 6f, numWidth, numHeight), numberList[NumberVal(1)], ScaleMode.ScaleToFit, true, 1f);
+		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 2), Screen.height - Screen.height / 6f, numWidth, numHeight), numberList[NumberVal(2)], ScaleMode.ScaleToFit, true, 1f);
+		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 3), Screen.height - Screen.height / 6f, numWidth, numHeight), numberList[NumberVal(3)], ScaleMode.ScaleToFit, true, 1f);
+		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 4), Screen.height - Screen.height / 6f, numWidth, numHeight), numberList[NumberVal(4)], ScaleMode.ScaleToFit, true, 1f);
+		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 5), Screen.height - Screen.height / 6f, numWidth, numHeight), numberList[NumberVal(5)], ScaleMode.ScaleToFit, true, 1f);
+		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 6), Screen.height - Screen.height / 6f, numWidth, numHeight), numberList[NumberVal(6)], ScaleMode.ScaleToFit, true, 1f);
+		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 7), Screen.height - Screen.height / 6f, numWidth, numHeight), numberList[NumberVal(7)], ScaleMode.ScaleToFit, true, 1f);
+		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 8), Screen.height - Screen.height / 6f, numWidth, numHeight), numberList[NumberVal(8)], ScaleMode.ScaleToFit, true, 1f);
+		GUI.DrawTexture(new Rect(Screen.width / 2 + numWidth * (scoreCounter.ToString().Length / 2 - scoreCounter.ToString().Length + 9), Screen.height - Screen.height / 6f, numWidth, numHeight), numberList[NumberVal(9)], ScaleMode.ScaleToFit, true, 1f);
 	}
 
 	public int NumberVal(int numPlace)
