@@ -14,15 +14,15 @@ public class AnimationControl : MonoBehaviour
 	{
 		// Angles read back in 0 to 360, so leaning one way shows as small values (L1 to L3) and
 		// the other as near 360 (R1 to R3).
-		if (!(MotoBiasObj.localEulerAngles.z < 5) && MotoBiasObj.localEulerAngles.z < 10)
+		if (MotoBiasObj.localEulerAngles.z >= 5 && MotoBiasObj.localEulerAngles.z < 10)
 		{
 			animation.CrossFade("L1", 0.5f);
 		}
-		if (!(MotoBiasObj.localEulerAngles.z < 10) && MotoBiasObj.localEulerAngles.z < 20)
+		if (MotoBiasObj.localEulerAngles.z >= 10 && MotoBiasObj.localEulerAngles.z < 20)
 		{
 			animation.CrossFade("L2", 0.5f);
 		}
-		if (!(MotoBiasObj.localEulerAngles.z < 20) && MotoBiasObj.localEulerAngles.z < 100)
+		if (MotoBiasObj.localEulerAngles.z >= 20 && MotoBiasObj.localEulerAngles.z < 100)
 		{
 			animation.CrossFade("L3", 0.5f);
 		}

@@ -62,7 +62,7 @@ public class spawncars : MonoBehaviour
 		}
 		// Spawns only once this object has moved spawnDistance since the last spawn and the front
 		// car is within spawnHorizon ahead; otherwise it returns without changing state.
-		if (!(transform.position.z > spawnSpot + spawnDistance) || !(transform.position.z + spawnHorizon > maxSpot))
+		if (transform.position.z <= spawnSpot + spawnDistance || transform.position.z + spawnHorizon <= maxSpot)
 		{
 			return;
 		}
