@@ -48,12 +48,10 @@ public class spawncars : MonoBehaviour
 
 	public void Update()
 	{
-		int spawnPattern = 0;
-		int distanceStep = 0;
 		playerCurrentPos = transform.position.z;
 		// Every 500 units travelled cuts the spacing by one. Example: 2000 units in, step is 5 (4
 		// + 1), giving spacing 95.
-		distanceStep = Mathf.RoundToInt((playerCurrentPos - playerStartPos) / 500f) + 1;
+		int distanceStep = Mathf.RoundToInt((playerCurrentPos - playerStartPos) / 500f) + 1;
 		spawnDistance = 100 - distanceStep;
 		// Spacing bottoms out at 50, which is reached after about 25000 units.
 		if (spawnDistance < 50)
@@ -68,7 +66,7 @@ public class spawncars : MonoBehaviour
 		}
 		// Integer Range excludes the max, so patterns 1 to 9 each have equal odds: one car in the
 		// lanes at x 393, 397 or 401, or pairs that include the outer lanes at 388.5 and 404.5.
-		spawnPattern = UnityEngine.Random.Range(1, 10);
+		int spawnPattern = UnityEngine.Random.Range(1, 10);
 		switch (spawnPattern)
 		{
 		case 1:
