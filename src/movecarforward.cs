@@ -53,7 +53,7 @@ public class movecarforward : MonoBehaviour
 		// Cars 200 units behind the bike are removed, which keeps the count bounded.
 		if (transform.position.z < MotoPhysics.Zposition - 200)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 	}
 

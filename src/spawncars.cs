@@ -71,37 +71,37 @@ public class spawncars : MonoBehaviour
 		{
 		case 1:
 			// New cars appear spawnDistance + spawnHorizon ahead of this object.
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(393f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(393f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
 			break;
 		case 2:
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(397f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(397f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
 			break;
 		case 3:
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(401f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(401f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
 			break;
 		case 4:
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(393f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(401f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(393f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(401f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
 			break;
 		case 5:
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(393f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(397f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(393f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(397f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
 			break;
 		case 6:
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(397f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(401f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(397f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(401f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
 			break;
 		case 7:
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(388.5f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(401f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(388.5f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(401f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
 			break;
 		case 8:
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(388.5f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(397f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(388.5f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(397f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
 			break;
 		case 9:
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(397f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
-			UnityEngine.Object.Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(404.5f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(397f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
+			Instantiate(spawnPrefabs[UnityEngine.Random.Range(0, currMaxCar)], new Vector3(404.5f, 40.07891f, transform.position.z + spawnDistance + spawnHorizon), Quaternion.identity);
 			break;
 		}
 		// Resets the spacing origin so the next spawn needs another spawnDistance of travel.
