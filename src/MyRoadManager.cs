@@ -24,11 +24,7 @@ public class MyRoadManager : MonoBehaviour
 		{
 			Vector3 tilePosition = roadTiles[i].position;
 			tilePosition.x = transform.position.x;
-			roadTiles[i].position = tilePosition;
-			tilePosition = roadTiles[i].position;
 			tilePosition.y = transform.position.y;
-			roadTiles[i].position = tilePosition;
-			tilePosition = roadTiles[i].position;
 			tilePosition.z = transform.position.z + i * roadTileSize;
 			roadTiles[i].position = tilePosition;
 		}
@@ -45,7 +41,7 @@ public class MyRoadManager : MonoBehaviour
 		{
 			currRoadPos++;
 			Vector3 tilePosition = roadTiles[currRoadPos - 3].position;
-			tilePosition.z = roadTiles[currRoadPos - 3].position.z + roadTileSize * 10;
+			tilePosition.z += roadTileSize * 10;
 			roadTiles[currRoadPos - 3].position = tilePosition;
 		}
 		// Wraps after tile 9 has been recycled (currRoadPos 12 used index 9), so the cycle starts
