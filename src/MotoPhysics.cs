@@ -29,7 +29,7 @@ public class MotoPhysics : MonoBehaviour
 		if (!crashed)
 		{
 			Speed = Mathf.Min(Speed + 10 * Time.deltaTime, TopSpeed);
-			transform.position = transform.position + new Vector3(Input.GetAxis("Horizontal") * 10 * Time.deltaTime, 0, Speed * Time.deltaTime);
+			transform.position += new Vector3(Input.GetAxis("Horizontal") * 10 * Time.deltaTime, 0, Speed * Time.deltaTime);
 		}
 		// Cars read this to remove themselves once far behind.
 		Zposition = transform.position.z;

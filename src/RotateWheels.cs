@@ -18,7 +18,7 @@ public class RotateWheels : MonoBehaviour
 		newRotation += 50 * Time.deltaTime;
 		if (newRotation > 360)
 		{
-			newRotation = newRotation - 360;
+			newRotation -= 360;
 		}
 		transform.Rotate(30, 0, 0);
 	}

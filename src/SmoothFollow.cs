@@ -42,7 +42,7 @@ public class SmoothFollow : MonoBehaviour
 		// Places the camera distance units behind the target along the smoothed yaw, then applies
 		// the smoothed height; position follows fully while yaw and height lag.
 		transform.position = target.position;
-		transform.position = transform.position - currentRotation * Vector3.forward * distance;
+		transform.position -= currentRotation * Vector3.forward * distance;
 		Vector3 position = transform.position;
 		position.y = currentHeight;
 		transform.position = position;

@@ -139,7 +139,7 @@ namespace UnityEngine
 
 		public void Translate(Vector3 translation)
 		{
-			position = position + rotation * translation;
+			position += rotation * translation;
 		}
 
 		public void LookAt(Transform target)
